@@ -1856,7 +1856,8 @@ namespace PSTSplitMerge
             "Drafts",
             "Journal",
             "Notes",
-            "Tasks"});
+            "Tasks",
+            "Custom(Enter Manually)"});
             this.drpFolder.Location = new System.Drawing.Point(368, 53);
             this.drpFolder.Name = "drpFolder";
             this.drpFolder.Size = new System.Drawing.Size(185, 21);
