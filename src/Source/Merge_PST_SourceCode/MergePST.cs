@@ -1543,6 +1543,7 @@ namespace PSTSplitMerge
                     MessageBox.Show("Please select output  file");
                     return;
                 }
+                GlobalPSTFileName = txtFile.Text.Trim();
              
 
                 //Clear all contacts
