@@ -66,15 +66,17 @@ namespace PSTSplitMerge.Tests
                 });
         }
 
-        // Merge Now's worker shows its messages on its own thread: read and close them from here.
-        public static List<string> CloseWorkerMessages(int count)
+        // Merge Now's worker shows its messages on its own thread: read and close them from here until it ends,
+        // and run what it hands to a shown window.
+        public static List<string> CloseWorkerMessages(Thread worker)
         {
             List<string> texts = new List<string>();
             HashSet<Form> seen = new HashSet<Form>();
             DateTime deadline = DateTime.Now.AddSeconds(60);
-            while (texts.Count < count && DateTime.Now < deadline)
+            while (worker.IsAlive && DateTime.Now < deadline)
             {
                 Thread.Sleep(20);
+                Application.DoEvents();
                 Form box;
                 try { box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && !seen.Contains(f)); }
                 catch (InvalidOperationException) { continue; }

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using System.Xml.Linq;
 using Xunit;
 using static PSTSplitMerge.Tests.Driver;
@@ -146,9 +147,9 @@ namespace PSTSplitMerge.Tests
             Assert.Equal(new[] { "a1", "b1" }, Subjects(target, "Inbox", "Projects", "2026"));
         }
 
-        // A source not named .pst or .ost is passed over; one that is no store ends the merge in the log.
+        // A source not named .pst or .ost is passed over; one that is no store fails the merge, and the log says why.
         [Fact]
-        public void AnUnreadableSourceIsLoggedAndEndsTheMerge()
+        public void AnUnreadableSourceIsLoggedAndFailsTheMerge()
         {
             string good = Store(Folder("Inbox", Mail("a1")));
             string notes = Path.ChangeExtension(good, "txt");
@@ -164,7 +165,11 @@ namespace PSTSplitMerge.Tests
             Assert.Equal(logged, new FileInfo("ErrorLog.txt").Length);
 
             using (MergePST form = new MergePST())
-                Merge(form, form.MergePST2, ended, good, broken);
+            {
+                Assert.Throws<XmlException>(() => Merge(form, form.MergePST1, ended, good, broken));
+                Assert.Throws<XmlException>(() => Merge(form, form.MergePST2, ended, good, broken));
+                Assert.Throws<XmlException>(() => Merge(form, form.MergePST3, ended, good, broken));
+            }
             Assert.Contains("XmlException", File.ReadAllText("ErrorLog.txt").Substring((int)logged));
             Assert.False(File.Exists(ended));
         }

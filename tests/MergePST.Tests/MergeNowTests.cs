@@ -1,3 +1,4 @@
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -20,8 +21,7 @@ namespace PSTSplitMerge.Tests
                 Find<RadioButton>(form, "rdSameFolder").Checked = true;
                 Click(form, "btnMergeNow_Click");
 
-                Assert.Equal(Done, CloseWorkerMessages(2));
-                Get<Thread>(form, "exportthread").Join();
+                Assert.Equal(Done, CloseWorkerMessages(Get<Thread>(form, "exportthread")));
                 Assert.Empty(Find<ListBox>(form, "listBox1").Items);
             }
             Assert.Equal(new[] { "a1", "b1" }, Subjects(target, "Inbox"));
@@ -52,11 +52,31 @@ namespace PSTSplitMerge.Tests
                 Find<TextBox>(form, "txtFile").Text = target;
                 Click(form, "btnMergeNow_Click");
 
-                Assert.Equal(Done, CloseWorkerMessages(2));
-                Get<Thread>(form, "exportthread").Join();
+                Assert.Equal(Done, CloseWorkerMessages(Get<Thread>(form, "exportthread")));
             }
             Assert.Equal(new[] { "Projects" }, TopFolders(target));
             Assert.Equal(new[] { "a2", "b2" }, Subjects(target, "Projects"));
+        }
+
+        [Fact]
+        public void MergeNowSaysAFailedMergeFailed()
+        {
+            string broken = Path.ChangeExtension(Store(), "ost");
+            File.WriteAllText(broken, "not a store");
+            string target = Output();
+            using (MergePST form = new MergePST())
+            {
+                ShowBehindLicence(form);
+                AddFiles(form, Store(Folder("Inbox", Mail("a1"))), broken);
+                Find<TextBox>(form, "txtFile").Text = target;
+                Find<RadioButton>(form, "rdSameFolder").Checked = true;
+                Click(form, "btnMergeNow_Click");
+
+                Assert.Empty(CloseWorkerMessages(Get<Thread>(form, "exportthread")));
+                Assert.Equal("PST merge failed, see ErrorLog.txt", Find<Label>(form, "lblMessage").Text);
+                Assert.False(Shown(Find<ProgressBar>(form, "progressBar2")));
+            }
+            Assert.False(File.Exists(target));
         }
 
         [Fact]

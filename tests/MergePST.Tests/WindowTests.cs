@@ -48,39 +48,45 @@ namespace PSTSplitMerge.Tests
             Assert.True(form.IsDisposed);
         }
 
-#pragma warning disable 618 // Stop Now suspends the merge's thread; the test resumes it.
+        // The window runs as the start runs it, its licence error passed over; the user stops a merge under way.
         [Fact]
-        public void StopNowAsksThenSuspendsTheRunningMerge()
+        public void StopNowAsksThenEndsTheRunningMergeAndTheProgram()
         {
-            using (ManualResetEvent finish = new ManualResetEvent(false))
-            using (MergePST form = new MergePST())
+            MergePST form = new MergePST();
+            AddFiles(form, Store(Enumerable.Range(1, 500).Select(i => Folder("F" + i, Mails("m", 10))).ToArray()));
+            Find<TextBox>(form, "txtFile").Text = Output();
+            Find<RadioButton>(form, "rdSameFolder").Checked = true;
+            Thread merge = null;
+            string asked = null;
+            bool running = false, closed = false;
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 50 };
+            user.Tick += (s, e) =>
             {
-                Thread merge = new Thread(() => finish.WaitOne());
-                merge.Start();
-                Set(form, "exportthread", merge);
-                ListBox sources = Find<ListBox>(form, "listBox1");
-                sources.Items.Add("a.pst");
-                TextBox output = Find<TextBox>(form, "txtFile");
-                output.Text = "merged.pst";
-                ProgressBar progress = Find<ProgressBar>(form, "progressBar2");
+                if (merge == null)
+                {
+                    Click(form, "btnMergeNow_Click");
+                    merge = Get<Thread>(form, "exportthread");
+                }
+                else if (Find<Label>(form, "lblSubMessage").Text != "")
+                {
+                    user.Stop();
+                    asked = Answer(form, "btnStop_Click", DialogResult.No);
+                    running = merge.IsAlive && form.Visible;
+                    Answer(form, "btnStop_Click", DialogResult.Yes);
+                    closed = form.IsDisposed;
+                    form.Dispose();
+                }
+            };
+            user.Start();
+            ThreadExceptionEventHandler licence = (s, e) => { };
+            Application.ThreadException += licence;
+            try { Application.Run(form); }
+            finally { Application.ThreadException -= licence; user.Dispose(); }
 
-                Assert.Equal("Are you sure you want  to stop the  processing ??", Answer(form, "btnStop_Click", DialogResult.No));
-                Assert.True(Shown(progress));
-                Assert.Single(sources.Items);
-                Assert.Equal("merged.pst", output.Text);
-                Assert.Equal(0, (int)(merge.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)));
-
-                Answer(form, "btnStop_Click", DialogResult.Yes);
-                Assert.False(Shown(progress));
-                Assert.Empty(sources.Items);
-                Assert.Equal("", output.Text);
-                Assert.NotEqual(0, (int)(merge.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)));
-
-                merge.Resume();
-                finish.Set();
-                merge.Join();
-            }
+            Assert.Equal("Are you sure you want  to stop the  processing ??", asked);
+            Assert.True(running);
+            Assert.True(closed);
+            Assert.True(merge.Join(10000));
         }
-#pragma warning restore 618
     }
 }

@@ -131,12 +131,12 @@ namespace PSTSplitMerge
                 try
                 {
                     SetProgressBar(false);
-                    exportthread.Suspend();
-                    this.Hide();
+                    this.Close();
+                    exportthread.Abort();
                 }
                 catch
                 {
-                    this.Hide();
+                    this.Close();
 
                 }
             }
@@ -327,7 +327,7 @@ namespace PSTSplitMerge
             catch (Exception ex)
             {
                 CreateLog(ex.ToString());
-
+                throw;
             }
         
         }
@@ -416,7 +416,7 @@ namespace PSTSplitMerge
             catch (Exception ex)
             {
                 CreateLog(ex.ToString());
-
+                throw;
             }
 
         }
@@ -504,7 +504,7 @@ namespace PSTSplitMerge
             catch (Exception ex)
             {
                 CreateLog(ex.ToString());
-
+                throw;
             }
         }
 
@@ -1518,6 +1518,8 @@ namespace PSTSplitMerge
             catch (Exception ex)
             {
                 CreateLog(ex.ToString());
+                SetProgressBar(false);
+                SetMessage("PST merge failed, see ErrorLog.txt");
             }
         }
 
