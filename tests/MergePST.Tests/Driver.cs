@@ -89,13 +89,13 @@ namespace PSTSplitMerge.Tests
             return texts;
         }
 
-        // Shows the form as the start does: Load meets the licence, and Mono's loop hands on what it threw.
-        public static Exception ShowBehindLicence(Form form)
+        // Shows the form (or runs it, as the start does): Load meets the licence, and Mono's loop hands on what it threw.
+        public static Exception ShowBehindLicence(Form form, Action<Form> show = null)
         {
             Exception error = null;
             ThreadExceptionEventHandler handler = (s, e) => error = e.Exception;
             Application.ThreadException += handler;
-            try { form.Show(); }
+            try { (show ?? (f => f.Show()))(form); }
             finally { Application.ThreadException -= handler; }
             return error;
         }

@@ -48,7 +48,7 @@ namespace PSTSplitMerge.Tests
             Assert.True(form.IsDisposed);
         }
 
-        // The window runs as the start runs it, its licence error passed over; the user stops a merge under way.
+        // The window runs as the start runs it, behind the licence; the user stops a merge under way.
         [Fact]
         public void StopNowAsksThenEndsTheRunningMergeAndTheProgram()
         {
@@ -78,10 +78,8 @@ namespace PSTSplitMerge.Tests
                 }
             };
             user.Start();
-            ThreadExceptionEventHandler licence = (s, e) => { };
-            Application.ThreadException += licence;
-            try { Application.Run(form); }
-            finally { Application.ThreadException -= licence; user.Dispose(); }
+            ShowBehindLicence(form, Application.Run);
+            user.Dispose();
 
             Assert.Equal("Are you sure you want  to stop the  processing ??", asked);
             Assert.True(running);
