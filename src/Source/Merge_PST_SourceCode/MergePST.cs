@@ -271,9 +271,8 @@ namespace PSTSplitMerge
 
                     PersonalStorage SourcePST = PersonalStorage.FromFile(fileName);
                     FolderInfoCollection SourceFullTree = SourcePST.RootFolder.GetSubFolders();
-                    FolderInfo newFolder = TargetPST.RootFolder;
                    
-                    FolderInfo SourceSubTree = newFolder.AddSubFolder("PST Folder " + FolderCount++);
+                    FolderInfo SourceSubTree = TargetPST.RootFolder.AddSubFolder("PST Folder " + FolderCount++);
                     foreach (FolderInfo SourceMainFolder in SourceFullTree)
                     {
                          FolderInfo TargetSubTree = null;
@@ -391,7 +390,6 @@ namespace PSTSplitMerge
                         if (chkDeleted.Checked && TargetSubTree.DisplayName.ToLower() == "deleted items")
                             continue;
 
-                        string dossierTarget = UpperBoth(TargetSubTree.DisplayName);
                        
 
                         if (!chkDuplicate.Checked) // check duplicates
@@ -481,7 +479,6 @@ namespace PSTSplitMerge
                         if (chkDeleted.Checked && TargetSubTree.DisplayName.ToLower() == "deleted items")
                             continue;
 
-                        string dossierTarget = UpperBoth(SourceMainFolder.DisplayName);
                        
 
                         if (!chkDuplicate.Checked) // check duplicates
@@ -868,7 +865,7 @@ namespace PSTSplitMerge
                             }
                             catch
                             {
-                                MapiMessage sourcemessage = (MapiMessage)SourcePST.ExtractMessage(Message);
+                                MapiMessage sourcemessage = SourcePST.ExtractMessage(Message);
                                 DossierTarget.AddMessage(sourcemessage);
                             }
                             try
@@ -1106,7 +1103,7 @@ namespace PSTSplitMerge
 
                             try
                             {
-                                MapiMessage sourcemessage = (MapiMessage)SourcePST.ExtractMessage(MessageInformation);
+                                MapiMessage sourcemessage = SourcePST.ExtractMessage(MessageInformation);
                                 TargetFolder.AddMessage(sourcemessage);
                             }
                             catch { }
