@@ -272,7 +272,7 @@ namespace PSTSplitMerge
                     PersonalStorage SourcePST = PersonalStorage.FromFile(fileName);
                     FolderInfoCollection SourceFullTree = SourcePST.RootFolder.GetSubFolders();
                    
-                    FolderInfo SourceSubTree = TargetPST.RootFolder.AddSubFolder("PST Folder " + FolderCount++);
+                    FolderInfo PSTFolder = TargetPST.RootFolder.AddSubFolder("PST Folder " + FolderCount++);
                     foreach (FolderInfo SourceMainFolder in SourceFullTree)
                     {
                          FolderInfo TargetSubTree = null;
@@ -298,10 +298,10 @@ namespace PSTSplitMerge
                         }
                         else
                         {
-                            if (SourceSubTree.GetSubFolder(SourceMainFolder.DisplayName) == null)
-                                TargetSubTree = SourceSubTree.AddSubFolder(SourceMainFolder.DisplayName);
+                            if (PSTFolder.GetSubFolder(SourceMainFolder.DisplayName) == null)
+                                TargetSubTree = PSTFolder.AddSubFolder(SourceMainFolder.DisplayName);
                             else
-                                TargetSubTree = SourceSubTree.GetSubFolder(SourceMainFolder.DisplayName);
+                                TargetSubTree = PSTFolder.GetSubFolder(SourceMainFolder.DisplayName);
                         }
 
                         //deleted Items
@@ -526,11 +526,11 @@ namespace PSTSplitMerge
                 MessageInfoCollection MessageInformations = Subfolder.GetContents();
                
                 SetMessage("Merging Subfolder " + Subfolder.DisplayName + " within " + MainFolder.DisplayName);
-                int jfCount = 0;
+                int itemCount = 0;
                 foreach (MessageInfo MessageInformation in MessageInformations)
                 {
                    
-                    if (++jfCount > 10)
+                    if (++itemCount > 10)
                         break;
                     if (TargetFolder.DisplayName.ToLower() == "contacts")
                     {
@@ -679,18 +679,18 @@ namespace PSTSplitMerge
         {
             try
             {
-                string dossierTarget = UpperBoth(TargetFolder.DisplayName);
+                string targetFolderName = UpperBoth(TargetFolder.DisplayName);
                 string fileN = returnFileName(fileName);
-                SetMessage("Merging " + fileN + "  [" + dossierTarget + "]");
+                SetMessage("Merging " + fileN + "  [" + targetFolderName + "]");
 
                 FolderInfo DossierTarget = null;
 
                 if (Type == 1)
                     DossierTarget = TargetFolder;
                 else
-                    DossierTarget = TargetPST.RootFolder.GetSubFolder(dossierTarget);
+                    DossierTarget = TargetPST.RootFolder.GetSubFolder(targetFolderName);
 
-                int pagesize = 0;
+                int startIndex = 0;
                 bool flag = true;
 
                 while (flag == true)
@@ -699,7 +699,7 @@ namespace PSTSplitMerge
                     MessageInfoCollection Messagesource = null;
 
                     if (SourceFolder.ContentCount > 10)
-                        Messagesource = SourceFolder.GetContents(pagesize, 10);
+                        Messagesource = SourceFolder.GetContents(startIndex, 10);
                     else
                     {
                         Messagesource = SourceFolder.GetContents();
@@ -708,15 +708,15 @@ namespace PSTSplitMerge
 
                     foreach (MessageInfo Message in Messagesource)
                     {
-                        if (dossierTarget == "Contacts")
+                        if (targetFolderName == "Contacts")
                         {
                             //Contacts
                             try
                             {
-                                MapiContact MapiContact = (MapiContact)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
+                                MapiContact SourceContact = (MapiContact)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
 
                                 //convert to string contact
-                                string ContactString = MapiContact.NameInfo.GivenName + "^" + MapiContact.NameInfo.Surname + "^" + MapiContact.NameInfo.DisplayName + "^" + MapiContact.PersonalInfo.BusinessHomePage + "^" + MapiContact.PhysicalAddresses.WorkAddress.Street + "^" + MapiContact.PhysicalAddresses.WorkAddress.PostalCode + "^" + MapiContact.PhysicalAddresses.WorkAddress.City + "^" + MapiContact.PhysicalAddresses.WorkAddress.Country + "^" + MapiContact.ElectronicAddresses.Email1.EmailAddress;
+                                string ContactString = SourceContact.NameInfo.GivenName + "^" + SourceContact.NameInfo.Surname + "^" + SourceContact.NameInfo.DisplayName + "^" + SourceContact.PersonalInfo.BusinessHomePage + "^" + SourceContact.PhysicalAddresses.WorkAddress.Street + "^" + SourceContact.PhysicalAddresses.WorkAddress.PostalCode + "^" + SourceContact.PhysicalAddresses.WorkAddress.City + "^" + SourceContact.PhysicalAddresses.WorkAddress.Country + "^" + SourceContact.ElectronicAddresses.Email1.EmailAddress;
 
 
                                 string MD5 = GetMD5Hash(ContactString);
@@ -724,7 +724,7 @@ namespace PSTSplitMerge
 
                                 if (!arrContacts.Contains(MD5))
                                 {
-                                    DossierTarget.AddMapiMessageItem(MapiContact);
+                                    DossierTarget.AddMapiMessageItem(SourceContact);
                                     arrContacts.Add(MD5);
                                 }
 
@@ -737,21 +737,21 @@ namespace PSTSplitMerge
                             catch { }
 
                         }
-                        else if (dossierTarget == "Calendar")
+                        else if (targetFolderName == "Calendar")
                         {
                             //Calendar
                             try
                             {
-                                MapiCalendar MapiCalendar = (MapiCalendar)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
+                                MapiCalendar SourceCalendar = (MapiCalendar)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
 
                                 //convert to string Calendar 
 
-                                string CalendarString = MapiCalendar.EndDate.ToString().Trim() + "^" + MapiCalendar.StartDate.ToString().Trim() + "^" + MapiCalendar.Subject.Trim() + "^" + MapiCalendar.Location.Trim();
+                                string CalendarString = SourceCalendar.EndDate.ToString().Trim() + "^" + SourceCalendar.StartDate.ToString().Trim() + "^" + SourceCalendar.Subject.Trim() + "^" + SourceCalendar.Location.Trim();
 
                                 string MD5 = GetMD5Hash(CalendarString);
                                 if (!arrCalendar.Contains(MD5))
                                 {
-                                    DossierTarget.AddMapiMessageItem(MapiCalendar);
+                                    DossierTarget.AddMapiMessageItem(SourceCalendar);
                                     arrCalendar.Add(MD5);
                                 }
 
@@ -764,22 +764,22 @@ namespace PSTSplitMerge
                             catch { }
 
                         }
-                        else if (dossierTarget == "Tasks")
+                        else if (targetFolderName == "Tasks")
                         {
                             //Tasks
                             try
                             {
-                                MapiTask MapiTask = (MapiTask)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
+                                MapiTask SourceTask = (MapiTask)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
 
                                 //convert to string Task
-                                string TaskString = MapiTask.Subject.Trim() + "^" + MapiTask.StartDate.ToString().Trim() + "^" + MapiTask.DateCompleted.ToString().Trim() + "^" + MapiTask.Status.ToString() + "^" + MapiTask.DueDate.ToString().Trim() + "^" + MapiTask.PercentComplete.ToString() + "^" + MapiTask.State.ToString();
+                                string TaskString = SourceTask.Subject.Trim() + "^" + SourceTask.StartDate.ToString().Trim() + "^" + SourceTask.DateCompleted.ToString().Trim() + "^" + SourceTask.Status.ToString() + "^" + SourceTask.DueDate.ToString().Trim() + "^" + SourceTask.PercentComplete.ToString() + "^" + SourceTask.State.ToString();
 
                                 string MD5 = GetMD5Hash(TaskString);
 
 
                                 if (!arrTasks.Contains(MD5))
                                 {
-                                    DossierTarget.AddMapiMessageItem(MapiTask);
+                                    DossierTarget.AddMapiMessageItem(SourceTask);
                                     arrTasks.Add(MD5);
                                 }
                                 int temp = ++count;
@@ -791,7 +791,7 @@ namespace PSTSplitMerge
                             catch { }
 
                         }
-                        else if (dossierTarget == "Notes")
+                        else if (targetFolderName == "Notes")
                         {
                             //Notes
                             try
@@ -818,7 +818,7 @@ namespace PSTSplitMerge
                             }
                             catch { }
                         }
-                        else if (dossierTarget == "Journal")
+                        else if (targetFolderName == "Journal")
                         {
                             //Journal
                             try
@@ -924,12 +924,12 @@ namespace PSTSplitMerge
                 MessageInfoCollection MessageInformations = Subfolder.GetContents();
 
                 SetMessage("Merging Subfolder " + Subfolder.DisplayName + " within " + MainFolder.DisplayName);
-                int jfCount = 0;
+                int itemCount = 0;
                 foreach (MessageInfo MessageInformation in MessageInformations)
                 {
 
 
-                    if (++jfCount > 10)
+                    if (++itemCount > 10)
                         break;
 
                     if (TargetFolder.DisplayName.ToLower() == "contacts")
@@ -1156,18 +1156,18 @@ namespace PSTSplitMerge
         {
             try
             {
-                string dossierTarget = UpperBoth(TargetFolder.DisplayName);
+                string targetFolderName = UpperBoth(TargetFolder.DisplayName);
                 string fileN = returnFileName(fileName);
-                SetMessage("Merging " + fileN + "  [" + dossierTarget + "]");
+                SetMessage("Merging " + fileN + "  [" + targetFolderName + "]");
 
                 FolderInfo DossierTarget = null;
 
                 if (Type == 1)
                     DossierTarget = TargetFolder;
                 else
-                    DossierTarget = TargetPST.RootFolder.GetSubFolder(dossierTarget);
+                    DossierTarget = TargetPST.RootFolder.GetSubFolder(targetFolderName);
 
-                int pagesize = 0;
+                int startIndex = 0;
                 bool flag = true;
 
                 while (flag == true)
@@ -1176,7 +1176,7 @@ namespace PSTSplitMerge
                     MessageInfoCollection Messagesource = null;
 
                     if (SourceFolder.ContentCount > 10)
-                        Messagesource = SourceFolder.GetContents(pagesize, 10);
+                        Messagesource = SourceFolder.GetContents(startIndex, 10);
                     else
                     {
                         Messagesource = SourceFolder.GetContents();
@@ -1185,15 +1185,15 @@ namespace PSTSplitMerge
 
                     foreach (MessageInfo Message in Messagesource)
                     {
-                        if (dossierTarget == "Contacts")
+                        if (targetFolderName == "Contacts")
                         {
                             //Contacts
                             try
                             {
-                                MapiContact MapiContact = (MapiContact)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
+                                MapiContact SourceContact = (MapiContact)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
 
                              
-                                    DossierTarget.AddMapiMessageItem(MapiContact);
+                                    DossierTarget.AddMapiMessageItem(SourceContact);
                                
 
                                 int temp = ++count;
@@ -1205,15 +1205,15 @@ namespace PSTSplitMerge
                             catch { }
 
                         }
-                        else if (dossierTarget == "Calendar")
+                        else if (targetFolderName == "Calendar")
                         {
                             //Calendar
                             try
                             {
-                                MapiCalendar MapiCalendar = (MapiCalendar)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
+                                MapiCalendar SourceCalendar = (MapiCalendar)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
 
                                 
-                                    DossierTarget.AddMapiMessageItem(MapiCalendar);
+                                    DossierTarget.AddMapiMessageItem(SourceCalendar);
                                
 
                                 int temp = ++count;
@@ -1225,14 +1225,14 @@ namespace PSTSplitMerge
                             catch { }
 
                         }
-                        else if (dossierTarget == "Tasks")
+                        else if (targetFolderName == "Tasks")
                         {
                             //Tasks
                             try
                             {
-                                MapiTask MapiTask = (MapiTask)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
+                                MapiTask SourceTask = (MapiTask)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
 
-                                DossierTarget.AddMapiMessageItem(MapiTask);
+                                DossierTarget.AddMapiMessageItem(SourceTask);
                                
                                 int temp = ++count;
                                 if (temp == 1)
@@ -1243,7 +1243,7 @@ namespace PSTSplitMerge
                             catch { }
 
                         }
-                        else if (dossierTarget == "Notes")
+                        else if (targetFolderName == "Notes")
                         {
                             //Notes
                             try
@@ -1265,7 +1265,7 @@ namespace PSTSplitMerge
                             }
                             catch { }
                         }
-                        else if (dossierTarget == "Journal")
+                        else if (targetFolderName == "Journal")
                         {
                             //Journal
                             try
