@@ -1405,7 +1405,7 @@ namespace PSTSplitMerge
             return TextToHash;
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void drpFolder_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (drpFolder.SelectedItem.ToString().Trim() == "Custom(Enter Manually)")
             {
@@ -1862,7 +1862,7 @@ namespace PSTSplitMerge
             this.drpFolder.Name = "drpFolder";
             this.drpFolder.Size = new System.Drawing.Size(185, 21);
             this.drpFolder.TabIndex = 5;
-            this.drpFolder.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.drpFolder.SelectedIndexChanged += new System.EventHandler(this.drpFolder_SelectedIndexChanged);
             // 
             // rdStandard
             // 
