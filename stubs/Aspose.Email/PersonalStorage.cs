@@ -1,6 +1,7 @@
 // Stand-in for Aspose.Email's PST storage, as Aspose.Email is a paid library that can't be had here.
 // A store is a plain XML file under the .pst or .ost name, not Outlook's binary format:
 // <PersonalStorage> holds the top folders, each <Folder Name="..."> its <Message> items and subfolders.
+// As a store of the real library does, an open store keeps its file open, and locked for others, until it is disposed.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -33,13 +34,13 @@ namespace Aspose.Email.Outlook.Pst
 
     public class PersonalStorage : IDisposable
     {
-        private readonly string path;
+        private readonly FileStream file;
         private readonly XElement document;
         internal bool Changed;
 
-        private PersonalStorage(string path, XElement document)
+        private PersonalStorage(FileStream file, XElement document)
         {
-            this.path = path;
+            this.file = file;
             this.document = document;
             RootFolder = new FolderInfo(this, document);
         }
@@ -48,15 +49,24 @@ namespace Aspose.Email.Outlook.Pst
 
         public static PersonalStorage Create(string path, FileFormatVersion version)
         {
-            return new PersonalStorage(path, new XElement("PersonalStorage"));
+            return new PersonalStorage(new FileStream(path, FileMode.Create, FileAccess.ReadWrite, FileShare.None), new XElement("PersonalStorage")) { Changed = true };
         }
 
         public static PersonalStorage FromFile(string path)
         {
-            XElement document = XElement.Load(path);
-            if (document.Name != "PersonalStorage")
-                throw new InvalidDataException(path + " is not a personal storage file.");
-            return new PersonalStorage(path, document);
+            FileStream file = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
+            try
+            {
+                XElement document = XElement.Load(file);
+                if (document.Name != "PersonalStorage")
+                    throw new InvalidDataException(path + " is not a personal storage file.");
+                return new PersonalStorage(file, document);
+            }
+            catch
+            {
+                file.Dispose();
+                throw;
+            }
         }
 
         // The stand-in's XML has no folder types: a predefined folder is a top folder of that name.
@@ -73,7 +83,12 @@ namespace Aspose.Email.Outlook.Pst
         public void Dispose()
         {
             if (Changed)
-                document.Save(path);
+            {
+                Changed = false;
+                file.SetLength(0);
+                document.Save(file);
+            }
+            file.Dispose();
         }
     }
 

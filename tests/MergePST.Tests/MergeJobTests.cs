@@ -92,6 +92,16 @@ namespace PSTSplitMerge.Tests
 
             Assert.Equal(new[] { "kept" }, Subjects(target, "Inbox"));
             Assert.Empty(Subjects(target, "Deleted Items"));
+
+            // The one folder chosen is the one skipped: the source is still closed.
+            string source = Store(Folder("Deleted Items", Mail("deleted")));
+            using (MergePST form = new MergePST())
+            {
+                Find<CheckBox>(form, "chkDeleted").Checked = true;
+                Set(form, "SelectFolder", "Deleted Items");
+                Merge(form, form.MergePST3, Output(), source);
+            }
+            Released(source);
         }
 
         [Theory]
@@ -171,7 +181,14 @@ namespace PSTSplitMerge.Tests
                 Assert.Throws<XmlException>(() => Merge(form, form.MergePST3, ended, good, broken));
             }
             Assert.Contains("XmlException", File.ReadAllText("ErrorLog.txt").Substring((int)logged));
-            Assert.False(File.Exists(ended));
+            Released(good);
+            Released(ended);
+        }
+
+        // Nothing holds the file open any more: it can be opened for writing, by this process alone.
+        static void Released(string path)
+        {
+            using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
         }
     }
 }

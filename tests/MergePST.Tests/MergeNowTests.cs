@@ -76,7 +76,6 @@ namespace PSTSplitMerge.Tests
                 Assert.Equal("PST merge failed, see ErrorLog.txt", Find<Label>(form, "lblMessage").Text);
                 Assert.False(Shown(Find<ProgressBar>(form, "progressBar2")));
             }
-            Assert.False(File.Exists(target));
         }
 
         [Fact]

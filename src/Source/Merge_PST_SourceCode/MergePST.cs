@@ -260,7 +260,7 @@ namespace PSTSplitMerge
         {
             try
             {
-                PersonalStorage TargetPST = PersonalStorage.Create(TargetFile, FileFormatVersion.Unicode);
+                using PersonalStorage TargetPST = PersonalStorage.Create(TargetFile, FileFormatVersion.Unicode);
                 int counter=0;
                 foreach (string fileName in SourceFiles)
                 {
@@ -269,7 +269,7 @@ namespace PSTSplitMerge
 
                     SetListBox(counter++);
 
-                    PersonalStorage SourcePST = PersonalStorage.FromFile(fileName);
+                    using PersonalStorage SourcePST = PersonalStorage.FromFile(fileName);
                     FolderInfoCollection SourceFullTree = SourcePST.RootFolder.GetSubFolders();
                    
                     FolderInfo PSTFolder = TargetPST.RootFolder.AddSubFolder("PST Folder " + FolderCount++);
@@ -340,7 +340,7 @@ namespace PSTSplitMerge
         {
             try
             {
-                PersonalStorage TargetPST = PersonalStorage.Create(TargetFile, FileFormatVersion.Unicode);
+                using PersonalStorage TargetPST = PersonalStorage.Create(TargetFile, FileFormatVersion.Unicode);
                
                 int counter = 0;
                 foreach (string fileName in SourceFiles)
@@ -350,7 +350,7 @@ namespace PSTSplitMerge
 
                     SetListBox(counter++);
                      
-                    PersonalStorage SourcePST = PersonalStorage.FromFile(fileName);
+                    using PersonalStorage SourcePST = PersonalStorage.FromFile(fileName);
                     FolderInfoCollection SourceFullTree = SourcePST.RootFolder.GetSubFolders();
                     
                     FolderInfo TargetSubTree = null;
@@ -428,7 +428,7 @@ namespace PSTSplitMerge
         {
             try
             {
-                PersonalStorage TargetPST = PersonalStorage.Create(TargetFile, FileFormatVersion.Unicode);
+                using PersonalStorage TargetPST = PersonalStorage.Create(TargetFile, FileFormatVersion.Unicode);
                
                 int counter = 0;
                 foreach (string fileName in SourceFiles)
@@ -438,7 +438,7 @@ namespace PSTSplitMerge
 
                     SetListBox(counter++);
                    
-                    PersonalStorage SourcePST = PersonalStorage.FromFile(fileName);
+                    using PersonalStorage SourcePST = PersonalStorage.FromFile(fileName);
                 
                     FolderInfo SourceMainFolder = SourcePST.RootFolder.GetSubFolder(SelectFolder);
                 
