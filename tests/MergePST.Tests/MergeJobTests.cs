@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -39,13 +40,15 @@ namespace PSTSplitMerge.Tests
             Assert.Equal(new[] { "a2", "b2" }, Subjects(target, "Projects"));
         }
 
+        // A mail like another but sent in another year and month, and twelve hours on, is no duplicate, nor in a subfolder.
         [Theory]
         [InlineData(true, 1)]
         [InlineData(false, 2)]
         public void RemoveDuplicatesKeepsARepeatedMailAndContactOnce(bool removeDuplicates, int copies)
         {
-            string a = Store(Folder("Inbox", Mail("same")), Folder("Contacts", Contact("Ann")));
-            string b = Store(Folder("Inbox", Mail("same")), Folder("Contacts", Contact("Ann")));
+            Func<string, string> later = subject => Mail(subject).Replace("2026-03-01T09:30:00", "2025-04-01T21:30:00");
+            string a = Store(Folder("Inbox", Mail("same"), Mail("report"), Folder("Old", Mail("old report"))), Folder("Contacts", Contact("Ann")));
+            string b = Store(Folder("Inbox", Mail("same"), later("report"), Folder("Old", later("old report"))), Folder("Contacts", Contact("Ann")));
             string target = Output();
             using (MergePST form = new MergePST())
             {
@@ -53,7 +56,8 @@ namespace PSTSplitMerge.Tests
                 Merge(form, form.MergePST2, target, a, b);
             }
 
-            Assert.Equal(copies, Subjects(target, "Inbox").Length);
+            Assert.Equal(copies + 2, Subjects(target, "Inbox").Length);
+            Assert.Equal(2, Subjects(target, "Inbox", "Old").Length);
             Assert.Equal(copies, Subjects(target, "Contacts").Length);
         }
 

@@ -853,7 +853,7 @@ namespace PSTSplitMerge
                                 MapiMessage sourcemessage = (MapiMessage)SourcePST.ExtractMessage(Message).ToMapiMessageItem();
 
                                 //convert to string message
-                                string MessageString = sourcemessage.Body + "^" + sourcemessage.Subject + "^" + sourcemessage.SenderName + "^" + sourcemessage.DisplayTo + "^" + sourcemessage.DisplayCc + "^" + sourcemessage.DisplayBcc + "^" + sourcemessage.ClientSubmitTime.ToString("dd-mm-ss-hh-mmm-ss");
+                                string MessageString = sourcemessage.Body + "^" + sourcemessage.Subject + "^" + sourcemessage.SenderName + "^" + sourcemessage.DisplayTo + "^" + sourcemessage.DisplayCc + "^" + sourcemessage.DisplayBcc + "^" + sourcemessage.ClientSubmitTime.ToString("yyyy-MM-dd-HH-mm-ss");
 
                                 string MD5 = GetMD5Hash(MessageString);
 
@@ -1083,7 +1083,7 @@ namespace PSTSplitMerge
 
 
                             //convert to string message
-                            string MessageString = sourcemessage.Body + "^" + sourcemessage.Subject + "^" + sourcemessage.SenderName + "^" + sourcemessage.DisplayTo + "^" + sourcemessage.DisplayCc + "^" + sourcemessage.DisplayBcc + "^" + sourcemessage.ClientSubmitTime.ToString("dd-mm-ss-hh-mmm-ss");
+                            string MessageString = sourcemessage.Body + "^" + sourcemessage.Subject + "^" + sourcemessage.SenderName + "^" + sourcemessage.DisplayTo + "^" + sourcemessage.DisplayCc + "^" + sourcemessage.DisplayBcc + "^" + sourcemessage.ClientSubmitTime.ToString("yyyy-MM-dd-HH-mm-ss");
 
 
 
