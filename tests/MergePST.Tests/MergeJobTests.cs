@@ -97,7 +97,7 @@ namespace PSTSplitMerge.Tests
             Assert.Equal(new[] { "kept" }, Subjects(target, "Inbox"));
             Assert.Empty(Subjects(target, "Deleted Items"));
 
-            // The one folder chosen is the one skipped: the source is still closed.
+            // The one folder chosen is the one skipped: the source is closed all the same.
             string source = Store(Folder("Deleted Items", Mail("deleted")));
             using (MergePST form = new MergePST())
             {
